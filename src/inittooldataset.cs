@@ -1,0 +1,12 @@
+/*
+ * One dataset handed to SelectDatasetContentsWindow: its entries, one string per column.
+ */
+using System.Collections.Generic;
+
+namespace SharedClasses
+{
+    public class InitToolDataset
+    {
+        public List<string> ContentList;
+    }
+}
